@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Xml.Serialization;
 using Emgu.CV;
-using Emgu.CV.CvEnum;
 using Emgu.CV.Structure;
 using Newtonsoft.Json;
 using System.Net.Http;
@@ -17,7 +16,6 @@ using Canon;
 using System.Threading.Tasks;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
-using Siticone.UI.WinForms.Suite;
 using System.Diagnostics;
 
 namespace CanonSDKTutorial
@@ -618,7 +616,7 @@ namespace CanonSDKTutorial
                     else
                     {
                         // tempBilderPfad is relative to the working directory.
-                        string[] TempFiles = Directory.GetFiles(Environment.CurrentDirectory + "\\" + tempBilderPfad);
+                        string[] TempFiles = Directory.GetFiles(Environment.CurrentDirectory + "/" + tempBilderPfad);
                         List<Image<Rgba, byte>> einzelBilderList = new List<Image<Rgba, byte>>();
 
                         foreach (string tempfile in TempFiles)
@@ -751,7 +749,7 @@ namespace CanonSDKTutorial
             {
                 /// einzelbilder einladen
 
-                string[] TempFiles = Directory.GetFiles(Environment.CurrentDirectory + "\\" + tempBilderPfad);
+                string[] TempFiles = Directory.GetFiles(Environment.CurrentDirectory + "/" + tempBilderPfad);
                 // Reversed here but not in the picture-template path, so the two paths place the
                 // files in opposite orders.
                 Array.Reverse(TempFiles);
@@ -888,7 +886,7 @@ namespace CanonSDKTutorial
                     string[] FilesPresent = Directory.GetFiles(presentationPfad);
                     // presentationPfad is relative to the working directory and must end with a
                     // path separator, because the file name is appended directly.
-                    string presentPfadAbs = Environment.CurrentDirectory + "\\" + presentationPfad;
+                    string presentPfadAbs = Environment.CurrentDirectory + "/" + presentationPfad;
 
                     // Same point-to-cm conversion as the thumbnail, but 153.6 px per cm. A 720 pt
                     // wide slide is exported 3901 px wide.

@@ -10,15 +10,12 @@ using System.Drawing;
 using System.Drawing.Printing;
 using Emgu.CV;
 using Emgu.CV.Structure;
-using Emgu.CV.Util;
 using Microsoft.Office.Interop.PowerPoint;
-using Signature;
 using Siticone.UI.WinForms;
 using System.Runtime.CompilerServices;
 using System.IO.Ports;
 using System.Net.Http;
 using Microsoft.Win32;
-using UHD550F_32_KVM_MP_v1._9_EN;
 
 namespace CanonSDKTutorial
 {
@@ -47,6 +44,68 @@ namespace CanonSDKTutorial
                 // it back to another image when ports exist.
                 pbStatusBuzzer.Image = hakengrau;
             }
+        }
+
+        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                // The two flags encode the mode. virtualBuzzerFlag set means on-screen buzzer.
+                // externBuzzerflag set means the saved keyboard key, which OnKeypress checks.
+                // Both false means the serial port is opened in button1_Click.
+                switch (comboBox1.SelectedIndex)
+                {
+                    case 0:
+                        pbStatusBuzzer.Image = hakengrau;
+                        virtualBuzzerFlag = true;
+                        externBuzzerflag = false;
+                        break;
+                    case 1:
+                        externBuzzerflag = false;
+                        virtualBuzzerFlag = false;
+                        pbStatusBuzzer.Image = hakengrau;
+                        // Tastatur: ein kleiner Dialog nimmt die Taste auf, die der Buzzer sein soll.
+                        Keys taste = Keys.None;
+                        Form tastenDialog = new Form();
+                        tastenDialog.Text = "Buzzer Taste";
+                        tastenDialog.ClientSize = new Size(320, 80);
+                        tastenDialog.StartPosition = FormStartPosition.CenterParent;
+                        tastenDialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+                        tastenDialog.KeyPreview = true;
+                        tastenDialog.Controls.Add(new Label { Text = "Drücke die Taste für den Buzzer", Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
+                        tastenDialog.KeyDown += (s, k) => { taste = k.KeyCode; tastenDialog.Close(); };
+                        tastenDialog.ShowDialog(this);
+                        selectedBuzzerKey(taste);
+                        // Die Liste zeigt danach [Taste] an Stelle 2; ohne Taste bleibt der Bildschirm-Buzzer.
+                        comboBox1_Click(sender, e);
+                        comboBox1.SelectedIndex = buzzerKey != "" ? 2 : 0;
+                        break;
+                    case 2 when buzzerKey != "":
+                        externBuzzerflag = true;
+                        virtualBuzzerFlag = false;
+                        pbStatusBuzzer.Image = hakengruen;
+                        break;
+                    default:
+                        port.PortName = comboBox1.SelectedItem.ToString();
+                        virtualBuzzerFlag = false;
+                        externBuzzerflag = false;
+                        pbStatusBuzzer.Image = hakengruen;
+                        break;
+                }
+            }
+            catch
+            {
+                pbStatusBuzzer.Image = hakenrot;
+                virtualBuzzerFlag = true;
+            }
+        }
+
+        private void comboBox3_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Der gewählte Monitor gilt für das Vollbild (fullscreenMode) und bleibt gespeichert.
+            bildschirm = comboBox3.SelectedIndex;
+            Canon.Properties.Settings.Default.bildschirm = bildschirm;
+            Canon.Properties.Settings.Default.Save();
         }
 
         private void button5_Click(object sender, EventArgs e)  //Drucker Counter reset

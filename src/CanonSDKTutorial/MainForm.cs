@@ -12,13 +12,10 @@ using TouchscreenWF;
 
 using Emgu.CV;
 using System.IO.Ports;
-using Emgu.CV.CvEnum;
 using Emgu.CV.Structure;
-using Emgu.CV.Util;
 using ChromaKey;
 using System.Diagnostics.PerformanceData;
 using System.Threading;
-using Emgu.CV.ML.Structure;
 using System.Media;
 using System.Net.Http.Headers;
 using System.Net.Http;
@@ -37,9 +34,9 @@ namespace CanonSDKTutorial
         /// Loaded from and shown next to the cPrinter setting. The toner status depends on it being
         /// above zero.
         /// </summary>
-        private int countprinter = 0;
+        public int countprinter = 0;
 
-        private int countevent = 0;
+        public int countevent = 0;
 
         private EDSDKLib.SDKHandler CameraHandler;
         private List<Camera> CamList;
@@ -100,9 +97,9 @@ namespace CanonSDKTutorial
         /// which run before the constructor's try block, so a missing file makes the form fail to
         /// construct instead of being logged.
         /// </summary>
-        public Bitmap hakengrau = new Bitmap("Icons\\HakenGrau.ico");
-        public Bitmap hakengruen = new Bitmap("Icons\\Haken.ico");
-        public Bitmap hakenrot = new Bitmap("Icons\\X.ico");
+        public Bitmap hakengrau = new Bitmap("Icons/HakenGrau.ico");
+        public Bitmap hakengruen = new Bitmap("Icons/Haken.ico");
+        public Bitmap hakenrot = new Bitmap("Icons/X.ico");
 
         private bool powerPointCollagenFlag = false;
         public bool watermark = true;
@@ -262,9 +259,9 @@ namespace CanonSDKTutorial
                 // and show the "not selected" messages instead of failing elsewhere.
                 if (string.IsNullOrEmpty(tempBilderPfad)) tempBilderPfad = "";
                 // Templates and masks are resolved against the process's working directory, not
-                // the executable's folder. The path ends in a backslash because file names are
+                // the executable's folder. The path ends in a separator because file names are
                 // appended directly.
-                vorlagepfad = Environment.CurrentDirectory + "\\";
+                vorlagepfad = Environment.CurrentDirectory + "/";
 
                 vorlage = Canon.Properties.Settings.Default.vorlage;
                 if (string.IsNullOrEmpty(vorlage)) vorlage = "";
@@ -484,33 +481,6 @@ namespace CanonSDKTutorial
                     {
                         comboBox1.SelectedIndex = 0;
                     }
-                    // The two flags encode the mode. virtualBuzzerFlag set means on-screen buzzer.
-                    // externBuzzerflag set means the saved keyboard key, which OnKeypress checks.
-                    // Both false means the serial port is opened in button1_Click.
-                    switch (comboBox1.SelectedIndex)
-                    {
-                        case 0:
-                            pbStatusBuzzer.Image = hakengrau;
-                            virtualBuzzerFlag = true;
-                            externBuzzerflag = false;
-                            break;
-                        case 1:
-                            externBuzzerflag = false;
-                            virtualBuzzerFlag = false;
-                            pbStatusBuzzer.Image = hakengrau;
-                            break;
-                        case 2:
-                            externBuzzerflag = true;
-                            virtualBuzzerFlag = false;
-                            pbStatusBuzzer.Image = hakengruen;
-                            break;
-                        default:
-                            port.PortName = comboBox1.SelectedItem.ToString();
-                            virtualBuzzerFlag = false;
-                            externBuzzerflag = false;
-                            pbStatusBuzzer.Image = hakengruen;
-                            break;
-                    }
                 }
                 catch
                 {
@@ -522,14 +492,14 @@ namespace CanonSDKTutorial
                 // replacement is saved so later starts use it.
                 if (!File.Exists(neuerHintergrund))
                 {
-                    neuerHintergrund = Environment.CurrentDirectory + "\\Greenscreen Hintergründe\\initBackground.jpeg";
+                    neuerHintergrund = Environment.CurrentDirectory + "/Greenscreen Hintergründe/initBackground.jpeg";
                     Canon.Properties.Settings.Default.neuerHintergrund = neuerHintergrund;
                     Canon.Properties.Settings.Default.Save();
                 }
 
                 // The touch form takes the buzzer mode and switch state at construction time. It
                 // only sees later changes when it is recreated.
-                touchscreen = new TouchForm(this, GreenscreenSwitch.Checked, virtualBuzzerFlag, Environment.CurrentDirectory + "\\Greenscreen Hintergründe\\", countdownColor, Canon.Properties.Settings.Default.wallpaper);
+                touchscreen = new TouchForm(this, GreenscreenSwitch.Checked, virtualBuzzerFlag, Environment.CurrentDirectory + "/Greenscreen Hintergründe/", countdownColor, Canon.Properties.Settings.Default.wallpaper);
 
                 // RGB adjustment wins over exposure adjustment when both are stored. When neither
                 // is set, radioButton1 is selected.
@@ -876,7 +846,7 @@ namespace CanonSDKTutorial
                         CameraHandler.SetCapacity();
                         // Startet den Touchscreen
                         touchscreen.Close();
-                        touchscreen = new TouchForm(this, GreenscreenSwitch.Checked, virtualBuzzerFlag, Environment.CurrentDirectory + "\\Greenscreen Hintergründe\\", countdownColor, Canon.Properties.Settings.Default.wallpaper);
+                        touchscreen = new TouchForm(this, GreenscreenSwitch.Checked, virtualBuzzerFlag, Environment.CurrentDirectory + "/Greenscreen Hintergründe/", countdownColor, Canon.Properties.Settings.Default.wallpaper);
 
                         btnStartBooth.Text = "Stop Booth";
                         runningflag = true;
