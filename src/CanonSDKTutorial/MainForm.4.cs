@@ -2,13 +2,10 @@ using Canon.Properties;
 using ChromaKey;
 using EDSDKLib;
 using Emgu.CV;
-using Emgu.CV.CvEnum;
 using Emgu.CV.Structure;
-using Emgu.CV.UI;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Siticone.UI.WinForms;
-using Siticone.UI.WinForms.Suite;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -122,23 +119,23 @@ namespace CanonSDKTutorial
 						// saved with other padding won't be found on open.
 						if (array.Max() == 0)
 						{
-							lastPic = presentationPfad + "\\picture_000" + array.Max();
+							lastPic = presentationPfad + "/picture_000" + array.Max();
 						}
 						else if (array.Max() < 10)
 						{
-							lastPic = presentationPfad + "\\picture_000" + array.Max();
+							lastPic = presentationPfad + "/picture_000" + array.Max();
 						}
 						else if (array.Max() < 100)
 						{
-							lastPic = presentationPfad + "\\picture_00" + array.Max();
+							lastPic = presentationPfad + "/picture_00" + array.Max();
 						}
 						else if (array.Max() < 1000)
 						{
-							lastPic = presentationPfad + "\\picture_0" + array.Max();
+							lastPic = presentationPfad + "/picture_0" + array.Max();
 						}
 						else
 						{
-							lastPic = presentationPfad + "\\picture_" + array.Max();
+							lastPic = presentationPfad + "/picture_" + array.Max();
 						}
 						lastPic += ".jpg";
 						FileStream fileStream = new FileStream(lastPic, FileMode.Open);
@@ -422,7 +419,7 @@ namespace CanonSDKTutorial
 			try
 			{
 				// Overwrites an earlier copy with the same name in the web folder.
-				File.Copy(presentationPfad + "\\" + datei, xamppImagePath + "\\" + datei, true);
+				File.Copy(presentationPfad + "/" + datei, xamppImagePath + "/" + datei, true);
 			}
 			catch (FileNotFoundException ex)
 			{
@@ -499,6 +496,135 @@ namespace CanonSDKTutorial
 				ErrorLog(error);
 				pbStatusCollage.Image = hakenrot;
 				pbStatusAnzahlBilder.Image = hakenrot;
+			}
+		}
+
+		/// <summary>
+		/// Fragt in einem kleinen Dialog den Lizenz Key ab und lässt ihn vom Lizenz Server prüfen
+		/// </summary>
+		private void btnRegistrieren_Click(object sender, EventArgs e)
+		{
+			using (Form dialog = new Form())
+			{
+				dialog.Text = "Registrierung";
+				dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+				dialog.StartPosition = FormStartPosition.CenterParent;
+				dialog.MinimizeBox = false;
+				dialog.MaximizeBox = false;
+				dialog.ShowInTaskbar = false;
+				dialog.ClientSize = new Size(360, 110);
+
+				Label lblKey = new Label();
+				lblKey.Text = "Bitte geben Sie Ihren Lizenz Key ein:";
+				lblKey.SetBounds(12, 12, 336, 20);
+
+				TextBox txtKey = new TextBox();
+				txtKey.Name = "txtKey";
+				txtKey.SetBounds(12, 36, 336, 23);
+
+				Button btnOk = new Button();
+				btnOk.Text = "OK";
+				btnOk.DialogResult = DialogResult.OK;
+				btnOk.SetBounds(192, 72, 75, 26);
+
+				Button btnAbbrechen = new Button();
+				btnAbbrechen.Text = "Abbrechen";
+				btnAbbrechen.DialogResult = DialogResult.Cancel;
+				btnAbbrechen.SetBounds(273, 72, 75, 26);
+
+				dialog.Controls.AddRange(new Control[] { lblKey, txtKey, btnOk, btnAbbrechen });
+				dialog.AcceptButton = btnOk;
+				dialog.CancelButton = btnAbbrechen;
+
+				if (dialog.ShowDialog(this) == DialogResult.OK)
+				{
+					// Gleiche Prüfung wie beim Start, gespeichert wird nur ein freigeschalteter Key
+					Registrierung reg = new Registrierung(this);
+					reg.registrieren(txtKey.Text);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Zeichnet das Wasserzeichen der Free Version auf das Foto und speichert es unter gleichem Namen als JPEG
+		/// </summary>
+		public void waterboarding(string path)
+		{
+			try
+			{
+				// Über eine Kopie im Speicher laden, damit die Datei nicht gesperrt bleibt
+				MemoryStream speicher = new MemoryStream();
+				using (FileStream datei = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+				{
+					datei.CopyTo(speicher);
+				}
+				speicher.Position = 0;
+
+				using (speicher)
+				using (Image original = Image.FromStream(speicher))
+				using (Bitmap bild = new Bitmap(original.Width, original.Height, PixelFormat.Format24bppRgb))
+				{
+					if (original.HorizontalResolution > 0 && original.VerticalResolution > 0)
+					{
+						bild.SetResolution(original.HorizontalResolution, original.VerticalResolution);
+					}
+					using (Graphics g = Graphics.FromImage(bild))
+					{
+						g.DrawImage(original, 0, 0, original.Width, original.Height);
+						g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+						g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+
+						string text = "Free Version";
+						float schriftgroesse = Math.Max(12f, bild.Width / 12f);
+						using (Font schrift = new Font(FontFamily.GenericSansSerif, schriftgroesse, FontStyle.Bold, GraphicsUnit.Pixel))
+						using (SolidBrush band = new SolidBrush(Color.FromArgb(90, 0, 0, 0)))
+						using (SolidBrush schatten = new SolidBrush(Color.FromArgb(120, 0, 0, 0)))
+						using (SolidBrush pinsel = new SolidBrush(Color.FromArgb(150, 255, 255, 255)))
+						using (StringFormat mitte = new StringFormat())
+						{
+							mitte.Alignment = StringAlignment.Center;
+							mitte.LineAlignment = StringAlignment.Center;
+
+							// Großer Schriftzug schräg über die Bildmitte
+							g.TranslateTransform(bild.Width / 2f, bild.Height / 2f);
+							g.RotateTransform(-25f);
+							SizeF groesse = g.MeasureString(text, schrift);
+							g.FillRectangle(band, -bild.Width, -groesse.Height * 0.6f, bild.Width * 2f, groesse.Height * 1.2f);
+							g.DrawString(text, schrift, schatten, schriftgroesse / 25f + 1f, schriftgroesse / 25f + 1f, mitte);
+							g.DrawString(text, schrift, pinsel, 0f, 0f, mitte);
+							g.ResetTransform();
+
+							// Kleiner Schriftzug in jeder Ecke, damit er auch auf zugeschnittenen Bildern bleibt
+							using (Font klein = new Font(FontFamily.GenericSansSerif, schriftgroesse / 3f, FontStyle.Bold, GraphicsUnit.Pixel))
+							using (StringFormat ecke = new StringFormat())
+							{
+								float rand = schriftgroesse / 3f;
+								RectangleF flaeche = new RectangleF(rand, rand, bild.Width - 2 * rand, bild.Height - 2 * rand);
+								foreach (StringAlignment waagrecht in new[] { StringAlignment.Near, StringAlignment.Far })
+								{
+									foreach (StringAlignment senkrecht in new[] { StringAlignment.Near, StringAlignment.Far })
+									{
+										ecke.Alignment = waagrecht;
+										ecke.LineAlignment = senkrecht;
+										g.DrawString(text, klein, pinsel, flaeche, ecke);
+									}
+								}
+							}
+						}
+					}
+
+					// Als JPEG mit hoher Qualität unter gleichem Namen zurückschreiben
+					ImageCodecInfo jpeg = ImageCodecInfo.GetImageEncoders().First(c => c.FormatID == ImageFormat.Jpeg.Guid);
+					using (EncoderParameters parameter = new EncoderParameters(1))
+					{
+						parameter.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 95L);
+						bild.Save(path, jpeg, parameter);
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				ErrorLog(ex);
 			}
 		}
 
@@ -686,7 +812,7 @@ namespace CanonSDKTutorial
 				// The touch screen takes the countdown color only in its constructor, so it is
 				// recreated to apply the new color.
 				touchscreen.Close();
-				touchscreen = new TouchForm(this, GreenscreenSwitch.Checked, virtualBuzzerFlag, Environment.CurrentDirectory + "\\Greenscreen Hintergründe\\", countdownColor, Settings.Default.wallpaper);
+				touchscreen = new TouchForm(this, GreenscreenSwitch.Checked, virtualBuzzerFlag, Environment.CurrentDirectory + "/Greenscreen Hintergründe/", countdownColor, Settings.Default.wallpaper);
 			}
 		}
 
@@ -851,6 +977,35 @@ namespace CanonSDKTutorial
 			}
 		}
 
+		private void pbBuzzerNormalAuswahl_Click(object sender, EventArgs e)
+		{
+			OpenFileDialog openFileDialog = new OpenFileDialog();
+			openFileDialog.InitialDirectory = buzzerNormalImg;
+			openFileDialog.Filter = "Bilder (*.jpg, *.jpeg, *.tiff, *.tif, *.png, *.bmp) | *.jpg; *.jpeg; *.tiff; *.tif; *.png; *bmp | Alle Dateien (*.*)|*.*";
+			if (openFileDialog.ShowDialog() == DialogResult.OK)
+			{
+				// Der Touchscreen liest das Bild aus den Einstellungen, wenn er neu gebaut wird.
+				buzzerNormalImg = openFileDialog.FileName;
+				pbBuzzerNormalAuswahl.Image = Image.FromFile(buzzerNormalImg);
+				Settings.Default.buzzerNormalImg = buzzerNormalImg;
+				Settings.Default.Save();
+			}
+		}
+
+		private void pbBuzzerPressedAuswahl_Click(object sender, EventArgs e)
+		{
+			OpenFileDialog openFileDialog = new OpenFileDialog();
+			openFileDialog.InitialDirectory = buzzerPressedImg;
+			openFileDialog.Filter = "Bilder (*.jpg, *.jpeg, *.tiff, *.tif, *.png, *.bmp) | *.jpg; *.jpeg; *.tiff; *.tif; *.png; *bmp | Alle Dateien (*.*)|*.*";
+			if (openFileDialog.ShowDialog() == DialogResult.OK)
+			{
+				buzzerPressedImg = openFileDialog.FileName;
+				pbBuzzerPressedAuswahl.Image = Image.FromFile(buzzerPressedImg);
+				Settings.Default.buzzerPressedImg = buzzerPressedImg;
+				Settings.Default.Save();
+			}
+		}
+
 		private void btnUSBcopy_Click(object sender, EventArgs e)
 		{
 			try
@@ -858,20 +1013,20 @@ namespace CanonSDKTutorial
 				string selectedPath = "";
 				// Both paths are prefixed with the working directory, so einzelbilderpfad and
 				// presentationPfad must be relative here.
-				DirectoryInfo directoryInfo = new DirectoryInfo(Environment.CurrentDirectory + "\\" + einzelbilderpfad);
-				DirectoryInfo directoryInfo2 = new DirectoryInfo(Environment.CurrentDirectory + "\\" + presentationPfad);
+				DirectoryInfo directoryInfo = new DirectoryInfo(Environment.CurrentDirectory + "/" + einzelbilderpfad);
+				DirectoryInfo directoryInfo2 = new DirectoryInfo(Environment.CurrentDirectory + "/" + presentationPfad);
 				FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 				folderBrowserDialog.RootFolder = Environment.SpecialFolder.MyComputer;
 				if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
 				{
 					selectedPath = folderBrowserDialog.SelectedPath;
-					Directory.CreateDirectory(selectedPath + "\\Photobooth\\");
-					Directory.CreateDirectory(selectedPath + "\\Photobooth\\Einzelbilder\\");
-					Directory.CreateDirectory(selectedPath + "\\Photobooth\\Collagen\\");
+					Directory.CreateDirectory(selectedPath + "/Photobooth/");
+					Directory.CreateDirectory(selectedPath + "/Photobooth/Einzelbilder/");
+					Directory.CreateDirectory(selectedPath + "/Photobooth/Collagen/");
 					FileInfo[] files = directoryInfo.GetFiles();
 					foreach (FileInfo fileInfo in files)
 					{
-						string destFileName = Path.Combine(selectedPath + "\\Photobooth\\Einzelbilder\\", fileInfo.Name);
+						string destFileName = Path.Combine(selectedPath + "/Photobooth/Einzelbilder/", fileInfo.Name);
 						// No overwrite. A file already on the drive throws IOException, which
 						// stops all further copying and turns the status red.
 						fileInfo.CopyTo(destFileName, false);
@@ -879,7 +1034,7 @@ namespace CanonSDKTutorial
 					FileInfo[] files2 = directoryInfo2.GetFiles();
 					foreach (FileInfo fileInfo2 in files2)
 					{
-						string destFileName2 = Path.Combine(selectedPath + "\\Photobooth\\Collagen\\", fileInfo2.Name);
+						string destFileName2 = Path.Combine(selectedPath + "/Photobooth/Collagen/", fileInfo2.Name);
 						fileInfo2.CopyTo(destFileName2, false);
 					}
 					pbStatusCopy.Image = hakengruen;
