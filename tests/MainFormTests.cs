@@ -112,6 +112,33 @@ namespace Canon.Tests
         }
 
         [Fact]
+        public void Greenscreen_FarbanpassungUndKomprimieren_BauenKeyerNeu()
+        {
+            object keyer = Feld<object>(form, "chroma");
+            Ui(() => Control<RadioButton>("radioButton2").Checked = true);
+            Assert.True(Settings.Default.RGBfarbanpassungsflag);
+            Assert.False(Settings.Default.Belichtungfarbanpassungsflag);
+            Ui(() => Control<RadioButton>("radioButton3").Checked = true);
+            Assert.False(Settings.Default.RGBfarbanpassungsflag);
+            Assert.True(Settings.Default.Belichtungfarbanpassungsflag);
+            Ui(() => Control<CheckBox>("checkBox2").Checked = true);
+            Assert.True(Settings.Default.pyrdownflag);
+            Assert.NotSame(keyer, Feld<object>(form, "chroma"));
+            Ui(() => Control<RadioButton>("radioButton1").Checked = true);
+            Ui(() => Control<CheckBox>("checkBox2").Checked = false);
+        }
+
+        [Fact]
+        public void Bildschirm_CountdownAlsBilderOderText()
+        {
+            Ui(() => Control<ComboBox>("comboBox2").SelectedIndex = 1);
+            Assert.True(form.countdownImg);
+            Assert.True(Settings.Default.countdownImg);
+            Ui(() => Control<ComboBox>("comboBox2").SelectedIndex = 0);
+            Assert.False(Settings.Default.countdownImg);
+        }
+
+        [Fact]
         public void Dateien_WlanOrdnerLeeren()
         {
             File.WriteAllText("xampp/htdocs/picture_0001.jpg", "x");
