@@ -10,7 +10,7 @@ using static Canon.Tests.Umgebung;
 
 namespace Canon.Tests
 {
-    /// <summary>PowerPoint-Collage, Nachdruck der letzten Collage und Vollbild mit F12.</summary>
+    /// <summary>Fotolauf, PowerPoint-Collage, Nachdruck der letzten Collage und Vollbild mit F12.</summary>
     public class AblaufTests : IDisposable
     {
         private readonly MainForm form = StarteMainForm();
@@ -60,6 +60,57 @@ namespace Canon.Tests
             Assert.Equal(event_vorher + 1, Settings.Default.cEvent);
             Assert.Equal("9", Ui(() => Control<TextBox>("textBox1").Text));
             Assert.EndsWith("picture_0000.jpg", Feld<string>(form, "lastPic"));
+        }
+
+        [Fact]
+        public void Fotolauf_MitTastaturBuzzer_MachtCollageUndRaeumtAuf()
+        {
+            // Bildvorlage mit einem transparenten Platzhalter, gespeichert wie nach dem Collagen-Editor
+            using (var vorlage = new Bitmap(600, 400))
+            {
+                using (Graphics g = Graphics.FromImage(vorlage))
+                {
+                    g.Clear(Color.White);
+                }
+                for (int y = 100; y < 300; y++)
+                {
+                    for (int x = 100; x < 500; x++)
+                    {
+                        vorlage.SetPixel(x, y, Color.Transparent);
+                    }
+                }
+                vorlage.Save("lauf_vorlage.png");
+                vorlage.Save("lauf_thumb.jpg");
+            }
+            var maske = new Emgu.CV.Image<Emgu.CV.Structure.Gray, byte>(600, 400);
+            for (int y = 100; y < 300; y++)
+            {
+                for (int x = 100; x < 500; x++)
+                {
+                    maske.Data[y, x, 0] = 255;
+                }
+            }
+            SetzeFeld(form, "vorlage", Path.GetFullPath("lauf_vorlage.png"));
+            Ui(() => form.SelectedCollage(Path.GetFullPath("lauf_thumb.jpg"), new VorlageDaten(new System.Collections.Generic.List<Emgu.CV.Image<Emgu.CV.Structure.Gray, byte>> { maske },
+                new[] { new Rectangle(100, 100, 400, 200) }, new[] { 0f }, new[] { 0 }, false, "", Color.Black, 40, Point.Empty)));
+            Assert.Equal(1, Feld<int>(form, "anzahlBilder"));
+
+            Rufe(form, "SessionButton_Click", null, EventArgs.Empty);
+            Ui(() => form.selectedBuzzerKey(Keys.Space));
+            Rufe(form, "comboBox1_Click", null, EventArgs.Empty);
+            Ui(() => Control<ComboBox>("comboBox1").SelectedIndex = 2);
+            Rufe(form, "button1_Click", null, EventArgs.Empty);
+            Assert.True(form.runningflag);
+
+            Rufe(form, "OnKeypress", form, new KeyEventArgs(Keys.Space));
+            Assert.True(Warte(() => File.Exists("Collagen/picture_0000.jpg") && Directory.GetFiles("TempBilder").Length == 0, 60000));
+            Assert.True(File.Exists("xampp/htdocs/picture_0000.jpg"));
+            Assert.NotEmpty(Directory.GetFiles("Einzelbilder"));
+            Assert.Equal(Settings.Default.cEvent.ToString(), Ui(() => Control<TextBox>("textBox5").Text));
+            Rufe(form, "button1_Click", null, EventArgs.Empty);
+            Assert.False(form.runningflag);
+            Settings.Default.buzzerTaste = "";
+            Settings.Default.Save();
         }
 
         [Fact]
