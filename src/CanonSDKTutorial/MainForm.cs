@@ -412,6 +412,10 @@ namespace CanonSDKTutorial
                 pictureBox2.Parent = LiveViewPicBox;
                 pictureBox2.Location = labelToForm1;
                 pictureBox2.BackColor = Color.Transparent;
+                // Mono legt das Fenster eines versteckten Controls erst beim ersten Invoke an, auf dem
+                // aufrufenden Thread; der Countdown ruft Invoke aus dem Fotolauf, darum hier anlegen.
+                IntPtr fenster = label12.Handle;
+                fenster = pictureBox2.Handle;
 
                 this.KeyDown += OnKeypress;
 

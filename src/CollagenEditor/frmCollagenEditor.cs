@@ -96,7 +96,8 @@ namespace CollagenEditor
         {
             InitializeComponent();
             this.mainForm = mainForm;
-            vorlageBild = bildLaden(vorlage);
+            // Ohne gewählte Vorlage startet die Booth trotzdem; erst eine Collage braucht sie.
+            vorlageBild = File.Exists(vorlage) ? bildLaden(vorlage) : null;
             imgMaskList = vorlageDaten.imgMaskList ?? new List<Image<Gray, byte>>();
             rechteck = vorlageDaten.rechteck ?? new Rectangle[0];
             winkel = vorlageDaten.winkel ?? new float[0];
