@@ -38,7 +38,7 @@ namespace Canon.Tests
         }
 
         [Fact]
-        public void Kamera_VerbindenUndTrennen()
+        public void Kamera_VerbindenTrennenUndAbschalten()
         {
             Assert.Equal(1, Ui(() => Control<ListBox>("CameraListBox").Items.Count));
             Rufe(form, "SessionButton_Click", null, EventArgs.Empty);
@@ -48,6 +48,13 @@ namespace Canon.Tests
             Rufe(form, "SessionButton_Click", null, EventArgs.Empty);
             Assert.Equal("Verbinden", Ui(() => form.SessionButton.Text));
             Assert.False(Ui(() => form.btnStartBooth.Enabled));
+
+            // Die Kamera schaltet sich ab: Sitzung zu, Status rot, Liste neu
+            Rufe(form, "SessionButton_Click", null, EventArgs.Empty);
+            Rufe(form, "CameraHandler_CameraHasShutdown", null, EventArgs.Empty);
+            Assert.False(Feld<EDSDKLib.SDKHandler>(form, "CameraHandler").CameraSessionOpen);
+            Assert.Equal("Verbinden", Ui(() => form.SessionButton.Text));
+            Assert.Same(form.hakenrot, Ui(() => Control<PictureBox>("pbStatusKamera").Image));
         }
 
         [Fact]
