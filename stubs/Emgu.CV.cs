@@ -1,6 +1,6 @@
 // Stand-in für Emgu CV (Emgu.CV, Emgu.CV.Structure): Emgu CV wird von keiner hier erreichbaren
 // Paketquelle angeboten (NuGet meldet NU1101). Enthält nur, was das Programm aufruft; die
-// Pixelarbeit läuft über System.Drawing, Dateien über verwaltete Streams (keine Dateisperre).
+// Pixelarbeit läuft über System.Drawing, Dateien werden ganz gelesen und geschrieben (keine Dateisperre).
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -69,22 +69,7 @@ namespace Emgu.CV
             {
                 throw new NotSupportedException("Nur byte als Farbtiefe wird unterstützt.");
             }
-            byte[] inhalt;
-            using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
-            {
-                inhalt = new byte[fs.Length];
-                int gelesen = 0;
-                while (gelesen < inhalt.Length)
-                {
-                    int n = fs.Read(inhalt, gelesen, inhalt.Length - gelesen);
-                    if (n <= 0)
-                    {
-                        break;
-                    }
-                    gelesen += n;
-                }
-            }
-            using (MemoryStream ms = new MemoryStream(inhalt))
+            using (MemoryStream ms = new MemoryStream(File.ReadAllBytes(fileName)))
             using (Bitmap bmp = new Bitmap(ms))
             {
                 daten = new byte[bmp.Height, bmp.Width, KanaeleVon(typeof(TColor))];
@@ -118,40 +103,16 @@ namespace Emgu.CV
             return zuBitmap(PixelFormat.Format32bppArgb);
         }
 
-        /// <summary>Speichert im Format der Dateiendung (png, jpg, bmp, tif, gif).</summary>
+        /// <summary>Speichert als PNG (das Programm speichert so die Masken mask0.png, ...).</summary>
         public void Save(string fileName)
         {
-            ImageFormat format;
-            switch (Path.GetExtension(fileName).ToLowerInvariant())
-            {
-                case ".jpg":
-                case ".jpeg":
-                    format = ImageFormat.Jpeg;
-                    break;
-                case ".bmp":
-                    format = ImageFormat.Bmp;
-                    break;
-                case ".tif":
-                case ".tiff":
-                    format = ImageFormat.Tiff;
-                    break;
-                case ".gif":
-                    format = ImageFormat.Gif;
-                    break;
-                default:
-                    format = ImageFormat.Png;
-                    break;
-            }
-            // Ohne Alphakanal als 24 bpp speichern (JPEG kennt kein Alpha)
+            // Ohne Alphakanal als 24 bpp speichern
             PixelFormat pf = NumberOfChannels == 4 ? PixelFormat.Format32bppArgb : PixelFormat.Format24bppRgb;
             using (Bitmap bmp = zuBitmap(pf))
             using (MemoryStream ms = new MemoryStream())
             {
-                bmp.Save(ms, format);
-                using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None))
-                {
-                    ms.WriteTo(fs);
-                }
+                bmp.Save(ms, ImageFormat.Png);
+                File.WriteAllBytes(fileName, ms.ToArray());
             }
         }
 

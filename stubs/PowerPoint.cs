@@ -4,10 +4,9 @@
 // - Open liest die Foliengröße aus der Vorlage (eine .potx ist ein Zip, ppt/presentation.xml hält
 //   sldSz in EMU, 12700 EMU je Punkt), sonst PowerPoints Standard 720 x 540 pt. Folie 1 ist weiß.
 // - AddPicture legt das Bild auf die Folie (der Inhalt wird sofort eingelesen, wie eingebettet).
-//   Mit Width und Height > 0 liegt es genau dort. Bilder ohne Größe (0) legt der Stand-in der Reihe
-//   nach nebeneinander in ein Raster über die ganze Folie, jedes in seinem Seitenverhältnis
-//   eingepasst; Left/Top gelten für sie nicht.
-// - Export schreibt die Folie in der verlangten Pixelgröße (JPG oder PNG), Bilder auf Weiß.
+//   Das Programm gibt keine Größe (0) an: der Stand-in legt die Bilder der Reihe nach in ein Raster
+//   über die ganze Folie, jedes in seinem Seitenverhältnis eingepasst.
+// - Export schreibt die Folie als JPEG in der verlangten Pixelgröße, Bilder auf Weiß.
 // - PrintOut druckt die Folien From..To über System.Drawing.Printing auf dem Standarddrucker mit
 //   der verlangten Anzahl Kopien; er kehrt immer erst nach der Übergabe zurück.
 // - SlideShowSettings.Run zeigt die Startfolie in einem randlosen Fenster über den ganzen
@@ -54,14 +53,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         /// <summary>Die zuletzt geöffnete, noch offene Präsentation.</summary>
         public _Presentation ActivePresentation
         {
-            get
-            {
-                if (Presentations.offene.Count == 0)
-                {
-                    throw new InvalidOperationException("Es ist keine Präsentation geöffnet.");
-                }
-                return Presentations.offene[Presentations.offene.Count - 1];
-            }
+            get { return Presentations.offene.Last(); }
         }
 
         /// <summary>Schließt alle offenen Präsentationen samt Bildschirmpräsentation.</summary>
@@ -139,10 +131,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         /// <summary>Druckt die Folien From bis To (ab 1) mit Copies Kopien auf dem Standarddrucker.</summary>
         public void PrintOut(int From, int To, string PrintToFile, int Copies, MsoTriState Collate)
         {
-            if (!string.IsNullOrEmpty(PrintToFile))
-            {
-                throw new NotSupportedException("Drucken in eine Datei kann der Stand-in nicht.");
-            }
             int folie = From;
             using (PrintDocument druck = new PrintDocument())
             {
@@ -214,15 +202,10 @@ namespace Microsoft.Office.Interop.PowerPoint
             return folie;
         }
 
-        /// <summary>Die Folien mit den Nummern Index; ihr Übergang ist ein gemeinsamer.</summary>
+        /// <summary>Die Folien mit den Nummern Index; der Übergang wird nur gemerkt.</summary>
         public SlideRange Range(int[] Index)
         {
-            SlideRange bereich = new SlideRange();
-            foreach (int nummer in Index)
-            {
-                this[nummer].Uebergang = bereich.SlideShowTransition;
-            }
-            return bereich;
+            return new SlideRange();
         }
     }
 
@@ -242,29 +225,12 @@ namespace Microsoft.Office.Interop.PowerPoint
 
     public class Shapes
     {
-        internal readonly List<Shape> bilder = new List<Shape>();
+        internal readonly List<byte[]> bilder = new List<byte[]>();
 
-        /// <summary>
-        /// Legt das Bild aus FileName auf die Folie (Maße in Punkt). Width und Height 0: das Bild
-        /// kommt ins Raster aller Bilder ohne Größe (siehe Kopf der Datei).
-        /// </summary>
-        public Shape AddPicture(string FileName, MsoTriState LinkToFile, MsoTriState SaveWithDocument, float Left, float Top, float Width, float Height)
+        /// <summary>Legt das Bild aus FileName ins Raster der Folie (siehe Kopf der Datei).</summary>
+        public void AddPicture(string FileName, MsoTriState LinkToFile, MsoTriState SaveWithDocument, float Left, float Top, float Width, float Height)
         {
-            Shape bild = new Shape(File.ReadAllBytes(FileName), new RectangleF(Left, Top, Width, Height));
-            bilder.Add(bild);
-            return bild;
-        }
-    }
-
-    public class Shape
-    {
-        internal readonly byte[] inhalt;
-        internal readonly RectangleF lage;
-
-        internal Shape(byte[] inhalt, RectangleF lage)
-        {
-            this.inhalt = inhalt;
-            this.lage = lage;
+            bilder.Add(File.ReadAllBytes(FileName));
         }
     }
 
@@ -279,31 +245,16 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         public Shapes Shapes { get; } = new Shapes();
 
-        internal SlideShowTransition Uebergang = new SlideShowTransition();
-
-        /// <summary>Schreibt die Folie als Bild von ScaleWidth x ScaleHeight Pixeln.</summary>
+        /// <summary>Schreibt die Folie als JPEG von ScaleWidth x ScaleHeight Pixeln.</summary>
         public void Export(string FileName, string FilterName, int ScaleWidth, int ScaleHeight)
         {
-            ImageFormat format;
-            switch (FilterName.ToLowerInvariant())
-            {
-                case "jpg":
-                case "jpeg":
-                    format = ImageFormat.Jpeg;
-                    break;
-                case "png":
-                    format = ImageFormat.Png;
-                    break;
-                default:
-                    throw new ArgumentException("Unbekannter Exportfilter: " + FilterName);
-            }
             using (Bitmap bild = new Bitmap(ScaleWidth, ScaleHeight))
             {
                 using (Graphics g = Graphics.FromImage(bild))
                 {
                     Zeichnen(g, new RectangleF(0, 0, ScaleWidth, ScaleHeight));
                 }
-                bild.Save(FileName, format);
+                bild.Save(FileName, ImageFormat.Jpeg);
             }
         }
 
@@ -327,31 +278,24 @@ namespace Microsoft.Office.Interop.PowerPoint
             g.FillRectangle(Brushes.White, ziel);
             float sx = ziel.Width / seite.SlideWidth;
             float sy = ziel.Height / seite.SlideHeight;
-            List<Image> bilder = Shapes.bilder.Select(b => Image.FromStream(new MemoryStream(b.inhalt))).ToList();
+            List<Image> bilder = Shapes.bilder.Select(b => Image.FromStream(new MemoryStream(b))).ToList();
             try
             {
-                // Raster für die Bilder ohne Größe: die Spaltenzahl, bei der das erste Bild am
-                // größten wird; 10 pt Rand um jedes Bild.
-                List<int> ohneGroesse = Enumerable.Range(0, bilder.Count).Where(i => Shapes.bilder[i].lage.Width <= 0 || Shapes.bilder[i].lage.Height <= 0).ToList();
+                // Raster: die Spaltenzahl, bei der das erste Bild am größten wird; 10 pt Rand um jedes Bild.
                 int spalten = 1;
-                if (ohneGroesse.Count > 0)
+                if (bilder.Count > 0)
                 {
-                    SizeF erstes = bilder[ohneGroesse[0]].Size;
-                    spalten = Enumerable.Range(1, ohneGroesse.Count).OrderByDescending(s => Math.Min(seite.SlideWidth / s / erstes.Width, seite.SlideHeight / ((ohneGroesse.Count + s - 1) / s) / erstes.Height)).First();
+                    SizeF erstes = bilder[0].Size;
+                    spalten = Enumerable.Range(1, bilder.Count).OrderByDescending(s => Math.Min(seite.SlideWidth / s / erstes.Width, seite.SlideHeight / ((bilder.Count + s - 1) / s) / erstes.Height)).First();
                 }
-                int zeilen = Math.Max(1, (ohneGroesse.Count + spalten - 1) / spalten);
+                int zeilen = Math.Max(1, (bilder.Count + spalten - 1) / spalten);
                 float zellBreite = seite.SlideWidth / spalten;
                 float zellHoehe = seite.SlideHeight / zeilen;
                 for (int i = 0; i < bilder.Count; i++)
                 {
-                    RectangleF lage = Shapes.bilder[i].lage;
-                    int platz = ohneGroesse.IndexOf(i);
-                    if (platz >= 0)
-                    {
-                        RectangleF zelle = new RectangleF((platz % spalten) * zellBreite, (platz / spalten) * zellHoehe, zellBreite, zellHoehe);
-                        zelle.Inflate(-10, -10);
-                        lage = Einpassen(bilder[i].Size, zelle);
-                    }
+                    RectangleF zelle = new RectangleF((i % spalten) * zellBreite, (i / spalten) * zellHoehe, zellBreite, zellHoehe);
+                    zelle.Inflate(-10, -10);
+                    RectangleF lage = Einpassen(bilder[i].Size, zelle);
                     g.DrawImage(bilder[i], ziel.X + lage.X * sx, ziel.Y + lage.Y * sy, lage.Width * sx, lage.Height * sy);
                 }
             }

@@ -2,7 +2,7 @@
 # Stand-in for the licence server (Lizenz Server) that Registrierung asks for the stored key.
 # It is not the real licence server: it refuses every request with
 #   {"success": false, "data": "Lizenz ungültig"}
-# and logs each request (time, method, path with query, body) to stdout and to a log file.
+# and logs each request (time, path with query) to stdout and to a log file.
 # It grants no licence, whatever it is asked.
 #
 # Start: python3 stubs/lizenzserver.py [port] [logdatei]
@@ -26,18 +26,13 @@ def protokoll(zeile):
 
 
 class Ablehnung(BaseHTTPRequestHandler):
-    def anfrage(self):
-        laenge = int(self.headers.get("Content-Length") or 0)
-        koerper = self.rfile.read(laenge).decode("utf-8", "replace") if laenge > 0 else ""
-        protokoll("%s %s %s %s" % (datetime.now().isoformat(timespec="seconds"), self.command, self.path, koerper))
+    def do_GET(self):
+        protokoll("%s GET %s" % (datetime.now().isoformat(timespec="seconds"), self.path))
         self.send_response(200)
         self.send_header("Content-Type", "application/json; charset=utf-8")
         self.send_header("Content-Length", str(len(ANTWORT)))
         self.end_headers()
-        if self.command != "HEAD":
-            self.wfile.write(ANTWORT)
-
-    do_GET = do_POST = do_PUT = do_DELETE = do_PATCH = do_HEAD = anfrage
+        self.wfile.write(ANTWORT)
 
     def log_message(self, format, *args):
         # Eigenes Protokoll statt der Standardausgabe von http.server
