@@ -9,9 +9,13 @@
 // - Export schreibt die Folie als JPEG in der verlangten Pixelgröße, Bilder auf Weiß.
 // - PrintOut druckt die Folien From..To über System.Drawing.Printing auf dem Standarddrucker mit
 //   der verlangten Anzahl Kopien; er kehrt immer erst nach der Übergabe zurück.
-// - SlideShowSettings.Run zeigt die Startfolie in einem randlosen Fenster über den ganzen
-//   Bildschirm (eigener Thread), das _Presentation.Close schließt; Application.Quit schließt alles.
-// Folienübergänge und PrintOptions werden nur gemerkt.
+// - Jede Folie hat ihren Übergang; Slides.Range gibt den Übergang der genannten Folien zurück.
+// - SlideShowSettings.Run zeigt die Folien ab Folie 1 in einem randlosen Fenster über den ganzen
+//   Bildschirm (eigener Thread). Eine Folie mit AdvanceOnTime msoTrue geht nach AdvanceTime
+//   Sekunden weiter; die erste, die nicht weitergeht (oder die letzte), bleibt stehen, bis
+//   _Presentation.Close das Fenster schließt; Application.Quit schließt alles. StartingSlide und
+//   EndingSlide werden nur gemerkt: ohne RangeType läuft die Präsentation über alle Folien.
+// PrintOptions werden nur gemerkt.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -202,16 +206,29 @@ namespace Microsoft.Office.Interop.PowerPoint
             return folie;
         }
 
-        /// <summary>Die Folien mit den Nummern Index; der Übergang wird nur gemerkt.</summary>
+        /// <summary>Anzahl der Folien.</summary>
+        internal int Count => folien.Count;
+
+        /// <summary>Die Folien mit den Nummern Index (ab 1); sie teilen sich danach den Übergang der ersten.</summary>
         public SlideRange Range(int[] Index)
         {
-            return new SlideRange();
+            SlideShowTransition uebergang = this[Index[0]].SlideShowTransition;
+            foreach (int nummer in Index)
+            {
+                this[nummer].SlideShowTransition = uebergang;
+            }
+            return new SlideRange(uebergang);
         }
     }
 
     public class SlideRange
     {
-        public SlideShowTransition SlideShowTransition { get; } = new SlideShowTransition();
+        internal SlideRange(SlideShowTransition uebergang)
+        {
+            SlideShowTransition = uebergang;
+        }
+
+        public SlideShowTransition SlideShowTransition { get; }
     }
 
     public class SlideShowTransition
@@ -244,6 +261,8 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
 
         public Shapes Shapes { get; } = new Shapes();
+
+        internal SlideShowTransition SlideShowTransition { get; set; } = new SlideShowTransition();
 
         /// <summary>Schreibt die Folie als JPEG von ScaleWidth x ScaleHeight Pixeln.</summary>
         public void Export(string FileName, string FilterName, int ScaleWidth, int ScaleHeight)
@@ -320,18 +339,12 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         public int EndingSlide { get; set; } = 1;
 
-        /// <summary>Zeigt die Startfolie randlos über den ganzen Bildschirm, bis Close.</summary>
+        /// <summary>Zeigt die Folien ab Folie 1 randlos über den ganzen Bildschirm, bis Close (siehe Kopf der Datei).</summary>
         public void Run()
         {
             Beenden();
-            _Slide folie = praesentation.Slides[StartingSlide];
+            Slides folien = praesentation.Slides;
             Rectangle schirm = Screen.PrimaryScreen.Bounds;
-            Bitmap bild = new Bitmap(schirm.Width, schirm.Height);
-            using (Graphics g = Graphics.FromImage(bild))
-            {
-                g.Clear(Color.Black);
-                folie.Zeichnen(g, folie.Einpassen(new RectangleF(0, 0, schirm.Width, schirm.Height)));
-            }
             // Eigener Thread mit eigener Nachrichtenschleife: das Fenster zeichnet sich auch,
             // während der Aufrufer wartet (ShowPresentation schläft 6 s).
             ManualResetEvent gezeigt = new ManualResetEvent(false);
@@ -344,12 +357,36 @@ namespace Microsoft.Office.Interop.PowerPoint
                 f.TopMost = true;
                 f.ShowInTaskbar = false;
                 f.BackColor = Color.Black;
-                f.BackgroundImage = bild;
                 f.BackgroundImageLayout = ImageLayout.None;
+                System.Windows.Forms.Timer weiter = new System.Windows.Forms.Timer();
+                int nummer = 0;
+                Action naechste = () =>
+                {
+                    weiter.Stop();
+                    nummer++;
+                    _Slide folie = folien[nummer];
+                    Bitmap bild = new Bitmap(schirm.Width, schirm.Height);
+                    using (Graphics g = Graphics.FromImage(bild))
+                    {
+                        g.Clear(Color.Black);
+                        folie.Zeichnen(g, folie.Einpassen(new RectangleF(0, 0, schirm.Width, schirm.Height)));
+                    }
+                    Image altes = f.BackgroundImage;
+                    f.BackgroundImage = bild;
+                    altes?.Dispose();
+                    if (folie.SlideShowTransition.AdvanceOnTime == MsoTriState.msoTrue && nummer < folien.Count)
+                    {
+                        weiter.Interval = Math.Max(1, (int)(folie.SlideShowTransition.AdvanceTime * 1000));
+                        weiter.Start();
+                    }
+                };
+                weiter.Tick += (sender, e) => naechste();
+                naechste();
                 f.Shown += (sender, e) => gezeigt.Set();
                 fenster = f;
                 System.Windows.Forms.Application.Run(f);
-                bild.Dispose();
+                weiter.Dispose();
+                f.BackgroundImage?.Dispose();
             });
             schau.SetApartmentState(ApartmentState.STA);
             schau.IsBackground = true;
