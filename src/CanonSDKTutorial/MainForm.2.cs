@@ -616,6 +616,7 @@ namespace CanonSDKTutorial
                     {
                         // tempBilderPfad is relative to the working directory.
                         string[] TempFiles = Directory.GetFiles(Environment.CurrentDirectory + "/" + tempBilderPfad);
+                        Array.Sort(TempFiles);
                         List<Image<Rgba, byte>> einzelBilderList = new List<Image<Rgba, byte>>();
 
                         foreach (string tempfile in TempFiles)
@@ -749,6 +750,7 @@ namespace CanonSDKTutorial
                 /// einzelbilder einladen
 
                 string[] TempFiles = Directory.GetFiles(Environment.CurrentDirectory + "/" + tempBilderPfad);
+                Array.Sort(TempFiles);
                 // Reversed here but not in the picture-template path, so the two paths place the
                 // files in opposite orders.
                 Array.Reverse(TempFiles);

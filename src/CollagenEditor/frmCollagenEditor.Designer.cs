@@ -120,7 +120,7 @@ namespace CollagenEditor
             // 
             // nudSchriftgroesse
             // 
-            this.nudSchriftgroesse.Location = new System.Drawing.Point(100, 85);
+            this.nudSchriftgroesse.Location = new System.Drawing.Point(150, 85);
             this.nudSchriftgroesse.Maximum = new decimal(new int[] { 400, 0, 0, 0 });
             this.nudSchriftgroesse.Minimum = new decimal(new int[] { 8, 0, 0, 0 });
             this.nudSchriftgroesse.Name = "nudSchriftgroesse";
