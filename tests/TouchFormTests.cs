@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -56,6 +57,11 @@ namespace Canon.Tests
             SetzeFeld(form, "warteZeit", 1);
             TouchForm touch = StarteBooth();
             Assert.True(Ui(() => touch.Visible && touch.tabControl1.SelectedTab == touch.tabPage3));
+            // Ein Bildschirm (Test-Bildschirm 1600x900, größer als der Entwurf): Touchscreen darüber, Buzzer mittig
+            Assert.Equal(Screen.PrimaryScreen.Bounds, Ui(() => touch.Bounds));
+            PictureBox buzzer = Feld<PictureBox>(touch, "pbBuzzer");
+            Rectangle aufSchirm = Ui(() => buzzer.RectangleToScreen(buzzer.ClientRectangle));
+            Assert.InRange(aufSchirm.Left + aufSchirm.Width / 2 - Screen.PrimaryScreen.Bounds.Width / 2, -5, 5);
 
             Rufe(touch, "pbBuzzer_Click", null, EventArgs.Empty);
 

@@ -23,6 +23,8 @@ namespace TouchscreenWF
         {
             InitializeComponent();
             this.mainForm = mainForm;
+            // Über den ganzen Hauptbildschirm wie MainForm bei einem Bildschirm; bei mehreren verschiebt fullscreenMode
+            this.Bounds = Screen.PrimaryScreen.Bounds;
 
             // Startbildschirm als Hintergrund, Countdownfarbe für die Texte
             Image imgWallpaper = BildLaden(wallpaper);
