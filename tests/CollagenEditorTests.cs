@@ -75,6 +75,29 @@ namespace Canon.Tests
             .Select(c => c.GetBrightness() > 0.9 ? "W" : c.R > 200 ? "R" : c.G > 200 ? "G" : c.B > 200 ? "B" : "-"));
 
         [Fact]
+        public void Vorlage_PowerPointMitGrossbuchstaben_GibtVorschau()
+        {
+            // Wie ein Nutzer: button3, im Dateidialog VORLAGE.POTX, Open
+            string vorlageVorher = Settings.Default.vorlage, thumbVorher = Settings.Default.thumbfile;
+            string potx = pfad + "VORLAGE.POTX";
+            File.WriteAllText(potx, "");
+            Ui(() => form.BeginInvoke(new Action(() => Rufe(form, "button3_Click", null, EventArgs.Empty))));
+            Form dialog = null;
+            Assert.True(Warte(() => (dialog = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Open"))) != null, 5000));
+            Ui(() => dialog.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = potx);
+            Ui(() => dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick());
+
+            Assert.Null(SchliesseMeldung(3000));
+            Assert.True(Settings.Default.PowerPointCollageFlag);
+            Assert.Same(form.hakengruen, Ui(() => Feld<PictureBox>(form, "pbStatusCollage").Image));
+            Assert.True(File.Exists(pfad + "Thumbnail.jpg"));
+            Settings.Default.PowerPointCollageFlag = false;
+            Settings.Default.vorlage = vorlageVorher;
+            Settings.Default.thumbfile = thumbVorher;
+            Settings.Default.Save();
+        }
+
+        [Fact]
         public void Vorlage_FindetZweiPlatzhalterMitRechteckWinkelUndMaske()
         {
             EditorMitOk();

@@ -85,6 +85,9 @@ namespace Canon.Tests
             Assert.NotNull(RufeMitMeldung(form, "textBox1_Leave", null, EventArgs.Empty));
             Assert.Equal(0, form.countprinter);
             Assert.Same(form.hakenrot, Ui(() => Control<PictureBox>("pbStatusToner").Image));
+            Ui(() => Control<TextBox>("textBox1").Text = "40000");
+            Rufe(form, "textBox1_Leave", null, EventArgs.Empty);
+            Assert.Equal(40000, Settings.Default.cPrinter);
             Rufe(form, "button5_Click", null, EventArgs.Empty);
             Assert.Equal(400, Settings.Default.cPrinter);
             Assert.Equal("400", Ui(() => Control<TextBox>("textBox1").Text));

@@ -325,7 +325,7 @@ namespace CanonSDKTutorial
                         Canon.Properties.Settings.Default.vorlage = vorlage;
                         Canon.Properties.Settings.Default.Save();
                     }
-                    else if ((fileType == ".pot") || (fileType == ".potx"))
+                    else if ((fileType.ToLower() == ".pot") || (fileType.ToLower() == ".potx"))
                     {
                         try
                         {
@@ -343,7 +343,9 @@ namespace CanonSDKTutorial
                             // Slides are 1-based; slide 1 of the template is the preview.
                             oPres.Slides[1].Export(thumbfile, "jpg", slideWidth, slideHeight);
                             FileStream imgstream = new System.IO.FileStream(thumbfile, System.IO.FileMode.Open);
-                            System.Drawing.Image img = System.Drawing.Image.FromStream(imgstream);
+                            // A copy, because an image from a stream needs that stream as long
+                            // as it lives.
+                            System.Drawing.Image img = new Bitmap(System.Drawing.Image.FromStream(imgstream));
                             imgstream.Dispose();
                             imgstream.Close();
                             pictureBox3.Image = img;
@@ -423,7 +425,8 @@ namespace CanonSDKTutorial
                                 port.DtrEnable = false;
                                 port.RtsEnable = false;
                                 await BuzzerPressed();
-                                LiveViewPicBox.Image = LiveViewPicBox.BackgroundImage;
+                                // The serial port raises this on its own thread.
+                                LiveViewPicBox.Invoke((MethodInvoker)(() => LiveViewPicBox.Image = LiveViewPicBox.BackgroundImage));
                                 port.DtrEnable = true;
                                 port.RtsEnable = true;
                             }
@@ -623,9 +626,11 @@ namespace CanonSDKTutorial
                         {
                             FileStream fs = new System.IO.FileStream(tempfile, System.IO.FileMode.Open);
                             Bitmap img = new Bitmap(fs);
+                            // The bitmap reads its pixels from the stream, so it is copied before
+                            // the stream is closed.
+                            Emgu.CV.Image<Emgu.CV.Structure.Rgba, byte> img1 = new Emgu.CV.Image<Emgu.CV.Structure.Rgba, byte>(img);
                             fs.Dispose();
                             fs.Close();
-                            Emgu.CV.Image<Emgu.CV.Structure.Rgba, byte> img1 = new Emgu.CV.Image<Emgu.CV.Structure.Rgba, byte>(img);
                             einzelBilderList.Add(img1);
                         }
 
@@ -875,9 +880,9 @@ namespace CanonSDKTutorial
                 oSST.EntryEffect = PpEntryEffect.ppEffectNone;
 
                 Microsoft.Office.Interop.PowerPoint.SlideShowSettings oSSS = oPres.SlideShowSettings;
-                // The show is limited to slide 1.
+                // The show runs from slide 1 to the photo slide 2.
                 oSSS.StartingSlide = 1;
-                oSSS.EndingSlide = 1;
+                oSSS.EndingSlide = 2;
                 oSSS.Run();
                 // Hides the touchscreen and sends this form back so the slide show window can be
                 // seen.

@@ -192,7 +192,7 @@ namespace CanonSDKTutorial
             // rewritten from the stored value, so input like "+05" shows as "5".
             if (success == true)
             {
-                countprinter = Convert.ToInt16(textBox1.Text);
+                countprinter = Convert.ToInt32(textBox1.Text);
                 Canon.Properties.Settings.Default.cPrinter = countprinter;
                 Canon.Properties.Settings.Default.Save();
                 textBox1.Text = countprinter.ToString();
@@ -356,9 +356,9 @@ namespace CanonSDKTutorial
                 try { Err += "FestivalCodePosition =                                       " + Canon.Properties.Settings.Default.FestivalCodePosition + Environment.NewLine; } catch { Err += "FestivalCodePosition:                                      -------" + Environment.NewLine; }
                 try
                 {
-                    // The camera name is taken from the first list entry only when that entry is
-                    // the selected one. Any other selection is reported as no camera selected.
-                    if (CameraListBox.SelectedIndex == 0) Err += Environment.NewLine + Environment.NewLine + "Name selektierte Kamera CameraListBox.Items[0] =              " + CameraListBox.Items[0].ToString() + Environment.NewLine;
+                    // The camera name is taken from the selected list entry. Without a selection
+                    // it is reported as no camera selected.
+                    if (CameraListBox.SelectedIndex >= 0) Err += Environment.NewLine + Environment.NewLine + "Name selektierte Kamera CameraListBox.Items[0] =              " + CameraListBox.SelectedItem.ToString() + Environment.NewLine;
                     else Err += Environment.NewLine + Environment.NewLine + "Name selektierte Kamera CameraListBox.Items[0] =             Keine Kamera ausgewählt";
                 }
                 catch { Err += Environment.NewLine + Environment.NewLine + "Name selektierte Kamera CameraListBox.Items[0] =                 -------" + Environment.NewLine; }

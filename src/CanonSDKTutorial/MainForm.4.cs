@@ -29,13 +29,15 @@ namespace CanonSDKTutorial
 			// Every failure is swallowed, so callers inside catch blocks always go on to ErrorLog.
 			try
 			{
-				Bitmap bitmap = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
-				Graphics graphics = Graphics.FromImage(bitmap);
-				graphics.CopyFromScreen(0, 0, 0, 0, bitmap.Size);
-				// Parts are not zero-padded, so file names don't sort by time. Two screenshots in
-				// the same second share a name, and the later one overwrites the earlier.
-				string text = DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + " " + DateTime.Now.Hour + "_" + DateTime.Now.Minute + "_" + DateTime.Now.Second;
-				bitmap.Save(errorlogspfad + "Fehler " + text + ".jpg", ImageFormat.Jpeg);
+				using (Bitmap bitmap = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height))
+				using (Graphics graphics = Graphics.FromImage(bitmap))
+				{
+					graphics.CopyFromScreen(0, 0, 0, 0, bitmap.Size);
+					// Parts are not zero-padded, so file names don't sort by time. Two screenshots in
+					// the same second share a name, and the later one overwrites the earlier.
+					string text = DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + " " + DateTime.Now.Hour + "_" + DateTime.Now.Minute + "_" + DateTime.Now.Second;
+					bitmap.Save(errorlogspfad + "Fehler " + text + ".jpg", ImageFormat.Jpeg);
+				}
 			}
 			catch
 			{
@@ -138,10 +140,13 @@ namespace CanonSDKTutorial
 							lastPic = presentationPfad + "/picture_" + array.Max();
 						}
 						lastPic += ".jpg";
-						FileStream fileStream = new FileStream(lastPic, FileMode.Open);
-						Image image = Image.FromStream(fileStream);
-						pictureBox1.Image = image;
-						fileStream.Dispose();
+						// A copy, because an image from a stream needs that stream as long as it
+						// lives.
+						using (FileStream fileStream = new FileStream(lastPic, FileMode.Open))
+						using (Image image = Image.FromStream(fileStream))
+						{
+							pictureBox1.Image = new Bitmap(image);
+						}
 					}
 				}
 			}
@@ -168,11 +173,13 @@ namespace CanonSDKTutorial
 		{
 			try
 			{
-				Image image = Image.FromFile(lastPic);
-				// Printer graphics use hundredths of an inch by default, so this draws 5.92 x 3.95
-				// inches (about 3:2) at a 0.15 / 0.08 inch offset, whatever the picture's own
-				// size.
-				e.Graphics.DrawImage(image, 15, 8, 592, 395);
+				using (Image image = Image.FromFile(lastPic))
+				{
+					// Printer graphics use hundredths of an inch by default, so this draws 5.92 x
+					// 3.95 inches (about 3:2) at a 0.15 / 0.08 inch offset, whatever the picture's
+					// own size.
+					e.Graphics.DrawImage(image, 15, 8, 592, 395);
+				}
 			}
 			catch (FileNotFoundException ex)
 			{
@@ -221,7 +228,8 @@ namespace CanonSDKTutorial
 				tempThumbfiles.Clear();
 				tempThumbfiles.Add(thumbfile);
 				FileStream fileStream = new FileStream(thumbfile, FileMode.Open);
-				Image image = Image.FromStream(fileStream);
+				// A copy, because an image from a stream needs that stream as long as it lives.
+				Image image = new Bitmap(Image.FromStream(fileStream));
 				fileStream.Dispose();
 				fileStream.Close();
 				pictureBox3.Image = image;
@@ -471,7 +479,9 @@ namespace CanonSDKTutorial
 				if (File.Exists(thumbfile))
 				{
 					FileStream fileStream = new FileStream(thumbfile, FileMode.Open);
-					Image image = Image.FromStream(fileStream);
+					// A copy, because an image from a stream needs that stream as long as it
+					// lives.
+					Image image = new Bitmap(Image.FromStream(fileStream));
 					fileStream.Dispose();
 					fileStream.Close();
 					pictureBox3.Image = image;
@@ -771,7 +781,7 @@ namespace CanonSDKTutorial
 			string[] files = Directory.GetFiles(einzelbilderpfad);
 			for (int i = 0; i < files.Length; i++)
 			{
-				new Bitmap(files[i]);
+				new Bitmap(files[i]).Dispose();
 			}
         }
 
@@ -951,12 +961,14 @@ namespace CanonSDKTutorial
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				wallpaper = openFileDialog.FileName;
+				Image altesWallpaper = imgWallpaper;
 				imgWallpaper = Image.FromFile(wallpaper);
 				pbStartbildschirm.Image = imgWallpaper;
 				LiveViewPicBox.Image = imgWallpaper;
 				// The start image fills both the image and the background of the live view until
 				// live view replaces it.
 				LiveViewPicBox.BackgroundImage = imgWallpaper;
+				altesWallpaper?.Dispose();
 				Settings.Default.wallpaper = wallpaper;
 				Settings.Default.Save();
 			}

@@ -833,6 +833,8 @@ namespace CanonSDKTutorial
                                 port.StopBits = StopBits.One;
                                 port.Handshake = Handshake.None;
                                 port.Open();
+                                // Unsubscribed first, so a reopened port calls the handler once.
+                                port.PinChanged -= new SerialPinChangedEventHandler(port_PinChanged);
                                 port.PinChanged += new SerialPinChangedEventHandler(port_PinChanged);
                                 port.RtsEnable = true;
                                 port.DtrEnable = true;
