@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Canon.Properties;
 using CanonSDKTutorial;
+using EDSDKLib;
 using Xunit;
 using static Canon.Tests.Umgebung;
 
@@ -52,7 +53,7 @@ namespace Canon.Tests
             // Die Kamera schaltet sich ab: Sitzung zu, Status rot, Liste neu
             Rufe(form, "SessionButton_Click", null, EventArgs.Empty);
             Rufe(form, "CameraHandler_CameraHasShutdown", null, EventArgs.Empty);
-            Assert.False(Feld<EDSDKLib.SDKHandler>(form, "CameraHandler").CameraSessionOpen);
+            Assert.False(Feld<SDKHandler>(form, "CameraHandler").CameraSessionOpen);
             Assert.Equal("Verbinden", Ui(() => form.SessionButton.Text));
             Assert.Same(form.hakenrot, Ui(() => Control<PictureBox>("pbStatusKamera").Image));
         }
@@ -61,17 +62,17 @@ namespace Canon.Tests
         public void Voreinstellung_TagUndRueck_StelltAlteWerteWiederHer()
         {
             Rufe(form, "SessionButton_Click", null, EventArgs.Empty);
-            var kamera = Feld<EDSDKLib.SDKHandler>(form, "CameraHandler");
-            string av = kamera.GetStringSetting(1029u), tv = kamera.GetStringSetting(1030u), iso = kamera.GetStringSetting(1026u);
+            var kamera = Feld<SDKHandler>(form, "CameraHandler");
+            string av = kamera.GetStringSetting(PropertyID.Av), tv = kamera.GetStringSetting(PropertyID.Tv), iso = kamera.GetStringSetting(PropertyID.ISO);
             Rufe(form, "btnModeNacht_Click", null, EventArgs.Empty);
-            Assert.Equal("5.6", kamera.GetStringSetting(1029u).Trim());
-            Assert.Equal("1/125", kamera.GetStringSetting(1030u));
-            Assert.Equal("ISO 640", kamera.GetStringSetting(1026u));
-            Assert.Equal(2u, kamera.GetSetting(262u));
+            Assert.Equal("5.6", kamera.GetStringSetting(PropertyID.Av).Trim());
+            Assert.Equal("1/125", kamera.GetStringSetting(PropertyID.Tv));
+            Assert.Equal("ISO 640", kamera.GetStringSetting(PropertyID.ISO));
+            Assert.Equal(2u, kamera.GetSetting(PropertyID.WhiteBalance));
             Rufe(form, "btnModeRueck_Click", null, EventArgs.Empty);
-            Assert.Equal(av, kamera.GetStringSetting(1029u));
-            Assert.Equal(tv, kamera.GetStringSetting(1030u));
-            Assert.Equal(iso, kamera.GetStringSetting(1026u));
+            Assert.Equal(av, kamera.GetStringSetting(PropertyID.Av));
+            Assert.Equal(tv, kamera.GetStringSetting(PropertyID.Tv));
+            Assert.Equal(iso, kamera.GetStringSetting(PropertyID.ISO));
         }
 
         [Fact]

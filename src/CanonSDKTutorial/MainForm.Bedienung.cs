@@ -348,38 +348,38 @@ namespace CanonSDKTutorial
 			// Current values are captured before the preset overwrites them, so btnModeRueck can
 			// restore them. Pressing two presets in a row saves the first preset's values, and
 			// restoring then returns to that preset.
-			alt_Av = CameraHandler.GetStringSetting(1029u);
-			alt_Tv = CameraHandler.GetStringSetting(1030u);
-			alt_ISO = CameraHandler.GetStringSetting(1026u);
-			alt_WB = CameraHandler.GetSetting(262u);
-			CameraHandler.SetSetting(1029u, CameraValues.AV(" 8"));
-			CameraHandler.SetSetting(1030u, CameraValues.TV("1/200"));
-			CameraHandler.SetSetting(1026u, CameraValues.ISO("ISO 100"));
-			CameraHandler.SetSetting(262u, 1u);
+			alt_Av = CameraHandler.GetStringSetting(PropertyID.Av);
+			alt_Tv = CameraHandler.GetStringSetting(PropertyID.Tv);
+			alt_ISO = CameraHandler.GetStringSetting(PropertyID.ISO);
+			alt_WB = CameraHandler.GetSetting(PropertyID.WhiteBalance);
+			CameraHandler.SetSetting(PropertyID.Av, CameraValues.AV(" 8"));
+			CameraHandler.SetSetting(PropertyID.Tv, CameraValues.TV("1/200"));
+			CameraHandler.SetSetting(PropertyID.ISO, CameraValues.ISO("ISO 100"));
+			CameraHandler.SetSetting(PropertyID.WhiteBalance, 1u);
 		}
 
 		private void btnModeWolkig_Click(object sender, EventArgs e)
 		{
-			alt_Av = CameraHandler.GetStringSetting(1029u);
-			alt_Tv = CameraHandler.GetStringSetting(1030u);
-			alt_ISO = CameraHandler.GetStringSetting(1026u);
-			alt_WB = CameraHandler.GetSetting(262u);
-			CameraHandler.SetSetting(1029u, CameraValues.AV("6.3"));
-			CameraHandler.SetSetting(1030u, CameraValues.TV("1/160"));
-			CameraHandler.SetSetting(1026u, CameraValues.ISO("ISO 400"));
-			CameraHandler.SetSetting(262u, 1u);
+			alt_Av = CameraHandler.GetStringSetting(PropertyID.Av);
+			alt_Tv = CameraHandler.GetStringSetting(PropertyID.Tv);
+			alt_ISO = CameraHandler.GetStringSetting(PropertyID.ISO);
+			alt_WB = CameraHandler.GetSetting(PropertyID.WhiteBalance);
+			CameraHandler.SetSetting(PropertyID.Av, CameraValues.AV("6.3"));
+			CameraHandler.SetSetting(PropertyID.Tv, CameraValues.TV("1/160"));
+			CameraHandler.SetSetting(PropertyID.ISO, CameraValues.ISO("ISO 400"));
+			CameraHandler.SetSetting(PropertyID.WhiteBalance, 1u);
 		}
 
 		private void btnModeNacht_Click(object sender, EventArgs e)
 		{
-			alt_Av = CameraHandler.GetStringSetting(1029u);
-			alt_Tv = CameraHandler.GetStringSetting(1030u);
-			alt_ISO = CameraHandler.GetStringSetting(1026u);
-			alt_WB = CameraHandler.GetSetting(262u);
-			CameraHandler.SetSetting(1029u, CameraValues.AV("5.6"));
-			CameraHandler.SetSetting(1030u, CameraValues.TV("1/125"));
-			CameraHandler.SetSetting(1026u, CameraValues.ISO("ISO 640"));
-			CameraHandler.SetSetting(262u, 2u);
+			alt_Av = CameraHandler.GetStringSetting(PropertyID.Av);
+			alt_Tv = CameraHandler.GetStringSetting(PropertyID.Tv);
+			alt_ISO = CameraHandler.GetStringSetting(PropertyID.ISO);
+			alt_WB = CameraHandler.GetSetting(PropertyID.WhiteBalance);
+			CameraHandler.SetSetting(PropertyID.Av, CameraValues.AV("5.6"));
+			CameraHandler.SetSetting(PropertyID.Tv, CameraValues.TV("1/125"));
+			CameraHandler.SetSetting(PropertyID.ISO, CameraValues.ISO("ISO 640"));
+			CameraHandler.SetSetting(PropertyID.WhiteBalance, 2u);
 		}
 
 		private void btnModeRueck_Click(object sender, EventArgs e)
@@ -388,10 +388,10 @@ namespace CanonSDKTutorial
 			// checked.
 			if (alt_Av != "" && alt_Tv != "" && alt_ISO != "")
 			{
-				CameraHandler.SetSetting(1029u, CameraValues.AV(alt_Av));
-				CameraHandler.SetSetting(1030u, CameraValues.TV(alt_Tv));
-				CameraHandler.SetSetting(1026u, CameraValues.ISO(alt_ISO));
-				CameraHandler.SetSetting(262u, alt_WB);
+				CameraHandler.SetSetting(PropertyID.Av, CameraValues.AV(alt_Av));
+				CameraHandler.SetSetting(PropertyID.Tv, CameraValues.TV(alt_Tv));
+				CameraHandler.SetSetting(PropertyID.ISO, CameraValues.ISO(alt_ISO));
+				CameraHandler.SetSetting(PropertyID.WhiteBalance, alt_WB);
 			}
 		}
 

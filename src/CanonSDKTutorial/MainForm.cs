@@ -848,7 +848,7 @@ namespace CanonSDKTutorial
                         // Images are saved both on the camera card and on the host. SetCapacity
                         // tells the camera how much room the host has, which EDSDK needs before it
                         // will transfer to the host.
-                        CameraHandler.SetSetting((uint)PropertyID.SaveTo, (uint)EDSDK.EdsSaveTo.Both);
+                        CameraHandler.SetSetting(PropertyID.SaveTo, (uint)EDSDK.EdsSaveTo.Both);
                         CameraHandler.SetCapacity();
                         // Startet den Touchscreen
                         touchscreen.Close();
