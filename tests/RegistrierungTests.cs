@@ -139,7 +139,7 @@ namespace Canon.Tests
                 }
                 bild.Save(datei, ImageFormat.Jpeg);
             }
-            form.waterboarding(datei);
+            form.wasserzeichenSetzen(datei);
             // Nicht gesperrt, gleicher Name, gleiche Größe, weiter JPEG
             using (var stream = new FileStream(datei, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
             using (var bild = new Bitmap(stream))

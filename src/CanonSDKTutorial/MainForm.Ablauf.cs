@@ -590,7 +590,7 @@ namespace CanonSDKTutorial
                         Array.Reverse(TempFiles);
                         for (int i = 0; i < TempFiles.Length; i++)
                         {
-                            waterboarding(TempFiles[i]);
+                            wasserzeichenSetzen(TempFiles[i]);
                         }
                     }
 

@@ -558,7 +558,7 @@ namespace CanonSDKTutorial
 		/// <summary>
 		/// Zeichnet das Wasserzeichen der Free Version auf das Foto und speichert es unter gleichem Namen als JPEG
 		/// </summary>
-		public void waterboarding(string path)
+		public void wasserzeichenSetzen(string path)
 		{
 			try
 			{
