@@ -329,7 +329,6 @@ namespace CanonSDKTutorial
                     {
                         try
                         {
-                            Type powerpointType = null;
                             var oApp = new Microsoft.Office.Interop.PowerPoint.Application();
                             Microsoft.Office.Interop.PowerPoint.Presentations oPresSet = oApp.Presentations;
                             Microsoft.Office.Interop.PowerPoint._Presentation oPres = oPresSet.Open(vorlageFinalPfad, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, Microsoft.Office.Core.MsoTriState.msoFalse);

@@ -35,8 +35,8 @@ namespace CanonSDKTutorial
 					graphics.CopyFromScreen(0, 0, 0, 0, bitmap.Size);
 					// Parts are not zero-padded, so file names don't sort by time. Two screenshots in
 					// the same second share a name, and the later one overwrites the earlier.
-					string text = DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + " " + DateTime.Now.Hour + "_" + DateTime.Now.Minute + "_" + DateTime.Now.Second;
-					bitmap.Save(errorlogspfad + "Fehler " + text + ".jpg", ImageFormat.Jpeg);
+					string datum = DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day + " " + DateTime.Now.Hour + "_" + DateTime.Now.Minute + "_" + DateTime.Now.Second;
+					bitmap.Save(errorlogspfad + "Fehler " + datum + ".jpg", ImageFormat.Jpeg);
 				}
 			}
 			catch
@@ -50,20 +50,20 @@ namespace CanonSDKTutorial
 			{
 				PrintDocument printDocument = new PrintDocument();
 				printDocument.PrintPage += PrintPage;
-				short num;
-				// A failed parse leaves num at 0, which falls into the range message below.
-				short.TryParse(textBox7.Text, out num);
-				if (num > 0 && num <= 20)
+				short kopien;
+				// A failed parse leaves kopien at 0, which falls into the range message below.
+				short.TryParse(textBox7.Text, out kopien);
+				if (kopien > 0 && kopien <= 20)
 				{
 					// countprinter is the remaining print count. A request may use it up exactly
 					// to 0 but never go below it.
-					if (countprinter - num >= 0)
+					if (countprinter - kopien >= 0)
 					{
-						printDocument.PrinterSettings.Copies = num;
+						printDocument.PrinterSettings.Copies = kopien;
 						printDocument.Print();
 						// The count is lowered only after Print() returns, so an exception from
 						// Print leaves the stored count unchanged.
-						countprinter -= num;
+						countprinter -= kopien;
 						Settings.Default.cPrinter = countprinter;
 						Settings.Default.Save();
 						textBox1.Text = countprinter.ToString();
@@ -97,7 +97,7 @@ namespace CanonSDKTutorial
 				string[] files = Directory.GetFiles(presentationPfad);
 				if (files != null)
 				{
-					int[] array = new int[files.Length];
+					int[] nummern = new int[files.Length];
 					for (int i = 0; i < files.Length; i++)
 					{
 						// Index 1 is the piece between the first '_' and the next '_' or '.' of
@@ -105,39 +105,35 @@ namespace CanonSDKTutorial
 						// those characters before the number. A file like "picture_0012.jpg" gives
 						// 12; any file that doesn't fit this shape, or a number above 32767,
 						// throws, and the catch below reports it.
-						array[i] = short.Parse(files[i].Split(new char[]
-						{
-						'_',
-						'.'
-						})[1]);
+						nummern[i] = short.Parse(files[i].Split(new char[] { '_', '.' })[1]);
 					}
-					Array.Sort(array);
+					Array.Sort(nummern);
 					// An empty folder leaves lastPic unchanged, so printing keeps using the
 					// previous picture.
-					if (array.Length >= 1)
+					if (nummern.Length >= 1)
 					{
 						// Rebuilds the name with the number padded to four digits: 7 gives
 						// picture_0007, 42 gives picture_0042 and 1234 gives picture_1234. A file
 						// saved with other padding won't be found on open.
-						if (array.Max() == 0)
+						if (nummern.Max() == 0)
 						{
-							lastPic = presentationPfad + "/picture_000" + array.Max();
+							lastPic = presentationPfad + "/picture_000" + nummern.Max();
 						}
-						else if (array.Max() < 10)
+						else if (nummern.Max() < 10)
 						{
-							lastPic = presentationPfad + "/picture_000" + array.Max();
+							lastPic = presentationPfad + "/picture_000" + nummern.Max();
 						}
-						else if (array.Max() < 100)
+						else if (nummern.Max() < 100)
 						{
-							lastPic = presentationPfad + "/picture_00" + array.Max();
+							lastPic = presentationPfad + "/picture_00" + nummern.Max();
 						}
-						else if (array.Max() < 1000)
+						else if (nummern.Max() < 1000)
 						{
-							lastPic = presentationPfad + "/picture_0" + array.Max();
+							lastPic = presentationPfad + "/picture_0" + nummern.Max();
 						}
 						else
 						{
-							lastPic = presentationPfad + "/picture_" + array.Max();
+							lastPic = presentationPfad + "/picture_" + nummern.Max();
 						}
 						lastPic += ".jpg";
 						// A copy, because an image from a stream needs that stream as long as it
@@ -154,18 +150,7 @@ namespace CanonSDKTutorial
 			{
 				PrintScreen();
 				ErrorLog(error);
-				MessageBox.Show(string.Concat(new object[]
-				{
-					error.Message,
-					"\r\n",
-					error.TargetSite,
-					"\r\n",
-					error.Source,
-					"\r\n",
-					error.InnerException,
-					"\r\n",
-					error.StackTrace
-				}));
+				MessageBox.Show(error.Message + "\r\n" + error.TargetSite + "\r\n" + error.Source + "\r\n" + error.InnerException + "\r\n" + error.StackTrace);
 			}
 		}
 
@@ -185,25 +170,19 @@ namespace CanonSDKTutorial
 			{
 				MessageBox.Show("Datei nicht gefunden.\r\n" + ex.Message);
 			}
-			catch (ArgumentException innerException)
+			catch (ArgumentException ex)
 			{
-				MessageBox.Show("Sie müssen eine Datei angeben.\r\n" + innerException.Message);
+				MessageBox.Show("Sie müssen eine Datei angeben.\r\n" + ex.Message);
 			}
-			catch (DirectoryNotFoundException innerException2)
+			catch (DirectoryNotFoundException ex)
 			{
-				MessageBox.Show("Der Ordner existiert nicht.\r\n" + innerException2.Message);
+				MessageBox.Show("Der Ordner existiert nicht.\r\n" + ex.Message);
 			}
 		}
 
 		private void MainForm_Load(object sender, EventArgs e)
 		{
-			this.Text = string.Concat(new string[]
-			{
-				"Insta-Booth by .Torvilix ",
-                label25.Text,
-				" V",
-				Assembly.GetExecutingAssembly().GetName().Version.ToString()
-			});
+			this.Text = "Insta-Booth by .Torvilix " + label25.Text + " V" + Assembly.GetExecutingAssembly().GetName().Version.ToString();
 			try
 			{
 				Process process = new Process();
@@ -240,7 +219,7 @@ namespace CanonSDKTutorial
 			{
 				if (!Directory.Exists(einzelbilderpfad))
 				{
-					DirectoryInfo directoryInfo = Directory.CreateDirectory(einzelbilderpfad);
+					Directory.CreateDirectory(einzelbilderpfad);
 				}
 			}
 			catch (Exception ex)
@@ -267,19 +246,14 @@ namespace CanonSDKTutorial
 
 		private void EinzelbilderCopy()
 		{
-			string text = tempBilderPfad;
-			string path = einzelbilderpfad;
-			string text2 = "";
-			string destFileName = "";
 			try
 			{
-				if (Directory.Exists(text))
+				if (Directory.Exists(tempBilderPfad))
 				{
-					string[] files = Directory.GetFiles(text);
+					string[] files = Directory.GetFiles(tempBilderPfad);
 					foreach (string sourceFileName in files)
 					{
-						text2 = Path.GetFileName(sourceFileName);
-						destFileName = Path.Combine(path, text2);
+						string destFileName = Path.Combine(einzelbilderpfad, Path.GetFileName(sourceFileName));
 						// Overwrites same-named files. The first failing copy ends the loop and
 						// the rest are not copied.
 						File.Copy(sourceFileName, destFileName, true);
@@ -294,18 +268,7 @@ namespace CanonSDKTutorial
 			{
 				PrintScreen();
 				ErrorLog(error);
-				MessageBox.Show(string.Concat(new object[]
-				{
-					error.Message,
-					"\r\n",
-					error.TargetSite,
-					"\r\n",
-					error.Source,
-					"\r\n",
-					error.InnerException,
-					"\r\n",
-					error.StackTrace
-				}));
+				MessageBox.Show(error.Message + "\r\n" + error.TargetSite + "\r\n" + error.Source + "\r\n" + error.InnerException + "\r\n" + error.StackTrace);
 			}
 		}
 
@@ -322,19 +285,7 @@ namespace CanonSDKTutorial
 				{
 					PrintScreen();
 					ErrorLog(error);
-					MessageBox.Show(string.Concat(new object[]
-					{
-						error.Message,
-						"\r\n",
-						error.TargetSite,
-						"\r\n",
-						error.Source,
-						"\r\n",
-						error.InnerException,
-						"\r\n",
-						error.StackTrace,
-						"\r\n Dateien löschen aus Temporärem Ordner fehlgeschlagen."
-					}));
+					MessageBox.Show(error.Message + "\r\n" + error.TargetSite + "\r\n" + error.Source + "\r\n" + error.InnerException + "\r\n" + error.StackTrace + "\r\n Dateien löschen aus Temporärem Ordner fehlgeschlagen.");
 					// Stops at the first locked file so only one message appears. The rest of the
 					// folder is left in place. Only IOException is handled here; other exceptions
 					// reach the caller.
@@ -400,10 +351,9 @@ namespace CanonSDKTutorial
 			try
 			{
 				string[] files = Directory.GetFiles(xamppImagePath);
-				string[] array = files;
 				// Stops at the first file that can't be deleted. A general IOException, such as a
 				// locked file, is not among the catches and reaches the caller.
-				foreach (string path in array)
+				foreach (string path in files)
 				{
 					File.Delete(path);
 				}
@@ -412,13 +362,13 @@ namespace CanonSDKTutorial
 			{
 				MessageBox.Show("Datei nicht gefunden.\r\n" + ex.Message);
 			}
-			catch (ArgumentException innerException)
+			catch (ArgumentException ex)
 			{
-				MessageBox.Show("Sie müssen eine Datei angeben.\r\n" + innerException.Message);
+				MessageBox.Show("Sie müssen eine Datei angeben.\r\n" + ex.Message);
 			}
-			catch (DirectoryNotFoundException innerException2)
+			catch (DirectoryNotFoundException ex)
 			{
-				MessageBox.Show("Der Ordner existiert nicht.\r\n" + innerException2.Message);
+				MessageBox.Show("Der Ordner existiert nicht.\r\n" + ex.Message);
 			}
 		}
 
@@ -433,13 +383,13 @@ namespace CanonSDKTutorial
 			{
 				MessageBox.Show("Datei nicht gefunden.\r\n" + ex.Message);
 			}
-			catch (ArgumentException innerException)
+			catch (ArgumentException ex)
 			{
-				MessageBox.Show("Sie müssen eine Datei angeben.\r\n" + innerException.Message);
+				MessageBox.Show("Sie müssen eine Datei angeben.\r\n" + ex.Message);
 			}
-			catch (DirectoryNotFoundException innerException2)
+			catch (DirectoryNotFoundException ex)
 			{
-				MessageBox.Show("Der Ordner existiert nicht.\r\n" + innerException2.Message);
+				MessageBox.Show("Der Ordner existiert nicht.\r\n" + ex.Message);
 			}
 		}
 
@@ -1025,8 +975,8 @@ namespace CanonSDKTutorial
 				string selectedPath = "";
 				// Both paths are prefixed with the working directory, so einzelbilderpfad and
 				// presentationPfad must be relative here.
-				DirectoryInfo directoryInfo = new DirectoryInfo(Environment.CurrentDirectory + "/" + einzelbilderpfad);
-				DirectoryInfo directoryInfo2 = new DirectoryInfo(Environment.CurrentDirectory + "/" + presentationPfad);
+				DirectoryInfo einzelbilderOrdner = new DirectoryInfo(Environment.CurrentDirectory + "/" + einzelbilderpfad);
+				DirectoryInfo collagenOrdner = new DirectoryInfo(Environment.CurrentDirectory + "/" + presentationPfad);
 				FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 				folderBrowserDialog.RootFolder = Environment.SpecialFolder.MyComputer;
 				if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
@@ -1035,7 +985,7 @@ namespace CanonSDKTutorial
 					Directory.CreateDirectory(selectedPath + "/Photobooth/");
 					Directory.CreateDirectory(selectedPath + "/Photobooth/Einzelbilder/");
 					Directory.CreateDirectory(selectedPath + "/Photobooth/Collagen/");
-					FileInfo[] files = directoryInfo.GetFiles();
+					FileInfo[] files = einzelbilderOrdner.GetFiles();
 					foreach (FileInfo fileInfo in files)
 					{
 						string destFileName = Path.Combine(selectedPath + "/Photobooth/Einzelbilder/", fileInfo.Name);
@@ -1043,11 +993,11 @@ namespace CanonSDKTutorial
 						// stops all further copying and turns the status red.
 						fileInfo.CopyTo(destFileName, false);
 					}
-					FileInfo[] files2 = directoryInfo2.GetFiles();
-					foreach (FileInfo fileInfo2 in files2)
+					FileInfo[] collagenFiles = collagenOrdner.GetFiles();
+					foreach (FileInfo collageInfo in collagenFiles)
 					{
-						string destFileName2 = Path.Combine(selectedPath + "/Photobooth/Collagen/", fileInfo2.Name);
-						fileInfo2.CopyTo(destFileName2, false);
+						string collageDestFileName = Path.Combine(selectedPath + "/Photobooth/Collagen/", collageInfo.Name);
+						collageInfo.CopyTo(collageDestFileName, false);
 					}
 					pbStatusCopy.Image = hakengruen;
 				}

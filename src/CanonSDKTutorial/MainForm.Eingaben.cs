@@ -124,7 +124,7 @@ namespace CanonSDKTutorial
         {
             // The event counter goes back to 0 and is saved immediately. The text box is updated
             // from the field so the display matches the stored value.
-            countevent = Convert.ToInt32(0);
+            countevent = 0;
             Canon.Properties.Settings.Default.cEvent = countevent;
             Canon.Properties.Settings.Default.Save();
             textBox5.Text = countevent.ToString();
